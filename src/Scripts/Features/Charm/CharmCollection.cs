@@ -1,6 +1,6 @@
 namespace Features.Charm
 {
-    public class CharmCollection
+    public class CharmCollection : ICharmCollector
     {
         public bool CharmTriggered { get; private set; }
         public long BankedCharms { get; private set; }
@@ -14,6 +14,16 @@ namespace Features.Charm
             _collectionCount = 0;
             _threshold = threshold;
             CharmTriggered = false;
+        }
+
+        public bool IsCharmTriggered()
+        {
+            return CharmTriggered;
+        }
+
+        public long GetCharmCount()
+        {
+            return BankedCharms;
         }
 
         public void ResetCollection()
@@ -39,7 +49,7 @@ namespace Features.Charm
             }
         }
 
-        public long UseCharm(long count)
+        public long UseCharms(long count)
         {
             var charmsUsed = 0L;
             if (count > BankedCharms)
@@ -55,7 +65,7 @@ namespace Features.Charm
             return charmsUsed;
         }
         
-        public void AddCharms_Debug()
+        public void Debug_AddCharm()
         {
             BankedCharms++;
         }
