@@ -12,7 +12,7 @@ namespace Features.Charm
         private long _charmUsed;
 
         private CharmTriggerEvent _charmTriggerEvent;
-        private ICharmCollector _charmFeature;
+        private ICharmCollector _charmCollector;
 
         private void Start()
         {
@@ -21,15 +21,15 @@ namespace Features.Charm
             _availableCharmsPopUp.SetActive(false);
         }
 
-        public void Initialize(ICharmCollector feature)
+        public void Initialize(ICharmCollector collector)
         {
-            _charmFeature = feature;
+            _charmCollector = collector;
         }
 
         public void AddCharm_Debug()
         {
             Debug.Log("Adding charm");
-            _charmFeature.Debug_AddCharm();
+            _charmCollector.Debug_AddCharm();
             UpdateCharmsAvailable();
         }
 
@@ -59,12 +59,12 @@ namespace Features.Charm
 
         public void UpdateCharmsAvailable()
         {
-            CharmAvailableText.text = _charmFeature.GetCharmCount().ToString();
+            CharmAvailableText.text = _charmCollector.GetCharmCount().ToString();
         }
 
         public void DisplayCharmPopUp(bool display)
         {
-            if (display && _charmFeature.GetCharmCount() > 0)
+            if (display && _charmCollector.GetCharmCount() > 0)
             {
                 _charmUsed = 1;
                 _charmUsedText.text = _charmUsed.ToString();
@@ -78,7 +78,7 @@ namespace Features.Charm
 
         public void IncrementCharm()
         {
-            if (_charmUsed < _charmFeature.GetCharmCount())
+            if (_charmUsed < _charmCollector.GetCharmCount())
             {
                 _charmUsed++;
                 _charmUsedText.text = _charmUsed.ToString();
